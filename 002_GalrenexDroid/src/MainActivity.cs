@@ -1,7 +1,8 @@
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Prism.Unity;
 using Plugin.Permissions;
 using Plugin.FirebasePushNotification;
@@ -66,6 +67,7 @@ namespace Galrenex.Droid
                 container.RegisterInstance<Acr.UserDialogs.IUserDialogs>(Acr.UserDialogs.UserDialogs.Instance, new ExternallyControlledLifetimeManager());
                 container.RegisterInstance<ICryptographyService>(cryptoService, new ExternallyControlledLifetimeManager());
                 container.RegisterInstance<IIxsariaService>(ixsariaService, new ExternallyControlledLifetimeManager());
+                container.RegisterInstance<IApiManager>(ixsariaService, new ExternallyControlledLifetimeManager());
             }
         }
     }

@@ -29,7 +29,7 @@ namespace Galrenex.ViewModels
 
         public async Task BackAsync()
         {
-            // Goes back with animation and without using a modal pop.
+            // Goes back by a modal pop, without animation.
             await NavigationService.GoBackAsync(null, true, false);
         }
 

@@ -142,4 +142,55 @@ namespace Galrenex.Droid.IxsariaAsmxService {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "7.2.2.7")]
     public delegate void DameNotiCompletedEventHandler(object sender, DameNotiCompletedEventArgs e);
+
+    /// <summary>
+    /// The answer of each of the service's calls: its cadxml string.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "7.2.2.7")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public abstract class CadxmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal CadxmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "7.2.2.7")]
+    public partial class EcoSSCompletedEventArgs : CadxmlCompletedEventArgs {
+        
+        internal EcoSSCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(results, exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "7.2.2.7")]
+    public partial class ValidaUserCompletedEventArgs : CadxmlCompletedEventArgs {
+        
+        internal ValidaUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(results, exception, cancelled, userState) {
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XamarinStudio", "7.2.2.7")]
+    public partial class DameNotiCompletedEventArgs : CadxmlCompletedEventArgs {
+        
+        internal DameNotiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(results, exception, cancelled, userState) {
+        }
+    }
 }

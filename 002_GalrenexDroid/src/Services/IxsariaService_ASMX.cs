@@ -8,7 +8,7 @@ using Galrenex.Services;
 
 namespace Galrenex.Droid.Services
 {
-    public class IxsariaService_ASMX : IIxsariaService
+    public class IxsariaService_ASMX : IIxsariaService, IApiManager
     {
         public Task<HttpResponseMessage> ValidateUser(AuthenticateUserRequest values)
         {
