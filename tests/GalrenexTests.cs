@@ -66,7 +66,7 @@ namespace Galrenex.Tests
         {
             var phone = LogIn("ana", "ana2026");
 
-            Assert.Contains("Welcome", phone.WaitFor("Welcome"));
+            Assert.StartsWith("==== MainPage", phone.WaitFor("==== MainPage"));
             Assert.Equal(7, Settings.UserId);
             Assert.Equal("Ana Ruiz", Settings.UserName);
             Assert.Equal("ana", Settings.UserCode);

@@ -69,6 +69,7 @@ namespace Phone
         {
             var previous = Current;
             previous?.Post(_ => previous.Leave(), null);
+            previous?.MainThread.Join(10000);
             var phone = Current = new Phone();
             phone.Post(_ => phone.Launch(appAssembly), null);
             return phone;

@@ -141,7 +141,8 @@ namespace Prism.Unity
 
     /// <summary>
     /// Navigates from the page it is bound to: an absolute uri, or a start from no page, makes the new
-    /// page the application's root; a relative one pushes it modally over the bound page.
+    /// page the application's root; a relative one pushes it modally over the bound page, as no page
+    /// here is inside a NavigationPage.
     /// </summary>
     public class UnityPageNavigationService : INavigationService
     {
