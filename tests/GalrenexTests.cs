@@ -81,6 +81,7 @@ namespace Galrenex.Tests
             phone.Do("type 1");
             phone.Do("tap 3");
             Assert.Contains("empty fields:\n  User code\n[1] <Ok>", phone.WaitFor("empty fields"));
+            Assert.Contains("Access denied", LogIn("R&D", "x").WaitFor("Access denied"));
 
             WebRequest.DefaultWebProxy = new WebProxy($"http://127.0.0.1:{FreePort()}");
             Assert.Contains("Connection error", LogIn("ana", "ana2026").WaitFor("Connection error"));

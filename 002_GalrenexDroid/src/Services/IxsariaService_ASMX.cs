@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Http;
+using System.Security;
 using System.Text;
 using System.Threading.Tasks;
 using Galrenex.Droid.IxsariaAsmxService;
@@ -21,7 +22,7 @@ namespace Galrenex.Droid.Services
                     string codigo = "<?xml version='1.0' encoding='UTF-8'?><main>";
                     //'co':Codigo de usuario
                     //'di':Device Id de Firebase
-                    codigo += "<co>" + values.UserCode + "</co>";
+                    codigo += "<co>" + SecurityElement.Escape(values.UserCode) + "</co>";
                     codigo += "<cl>" + values.PasswordEncryted + "</cl> ";
                     codigo += "<di>" + values.FirebaseUserToken + "</di> ";
                     codigo += "</main> ";
