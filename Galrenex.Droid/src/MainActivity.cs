@@ -10,8 +10,6 @@ using Plugin.FirebasePushNotification;
 using Galrenex.Droid.Services;
 using Galrenex.Services;
 
-using PrismFX = Xamarin.Forms;
-
 namespace Galrenex.Droid
 {
     [Activity(Label = "Galrenex", Icon = "@drawable/logoapp", Theme = "@style/MyTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
@@ -32,8 +30,8 @@ namespace Galrenex.Droid
             App.ScreenWidth  = ConvertPixelsToDp(Resources.DisplayMetrics.WidthPixels)  / 1.1;
             App.ScreenHeight = ConvertPixelsToDp(Resources.DisplayMetrics.HeightPixels) / 1.1;
 
-            PrismFX.Forms.Init(this, bundle);
-            Acr.UserDialogs.UserDialogs.Init(() => (Android.App.Activity)(PrismFX.Forms.Context));
+            Xamarin.Forms.Forms.Init(this, bundle);
+            Acr.UserDialogs.UserDialogs.Init(() => (Android.App.Activity)(Xamarin.Forms.Forms.Context));
 
             // LoadApplication must come after Forms.Init and UserDialogs.Init, because building
             // App runs RegisterTypes, which reads UserDialogs.Instance.
@@ -51,8 +49,7 @@ namespace Galrenex.Droid
         }
         private int ConvertPixelsToDp(float pixelValue)
         {
-            int dp = (int)(pixelValue / Resources.DisplayMetrics.Density);
-            return dp;
+            return (int)(pixelValue / Resources.DisplayMetrics.Density);
         }
         public class AndroidInitializer : IPlatformInitializer
         {
