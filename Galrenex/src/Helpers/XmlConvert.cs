@@ -22,8 +22,8 @@ namespace Galrenex.Helpers
             {
                 using (StringWriter stringWriter = new System.IO.StringWriter())
                 {
-                    var x = new XmlSerializer(typeof(T));
-                    x.Serialize(stringWriter, dataObject);
+                    var serializer = new XmlSerializer(typeof(T));
+                    serializer.Serialize(stringWriter, dataObject);
                     return stringWriter.ToString();
                 }
             }
