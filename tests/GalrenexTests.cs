@@ -19,7 +19,7 @@ using Proxy = Galrenex.Droid.IxsariaAsmxService.Galrenex;
 namespace Galrenex.Tests
 {
     /// <summary>
-    /// The jobs run on the phone stand-in, reaching the SOAP service on loopback through the proxy setting.
+    /// The app runs on the phone stand-in, reaching the SOAP service on loopback through the proxy setting.
     /// </summary>
     public class GalrenexTests
     {
